@@ -1,0 +1,10 @@
+namespace ObbeNor
+{
+    public class D400S  : DxxxS
+    {
+        public D400S (Dxxx Main, DxxxX OwnerBoss) : base(Main, OwnerBoss)
+        {
+
+        }
+    }
+}
