@@ -221,6 +221,7 @@ namespace ObbeNor
             usbDev.OnDeviceRemoved += UsbDev_OnDeviceRemoved;
 
             usbDev.Initialize(DevicePath);
+            IsAttached = true;
         }
 
         private void UsbDev_OnDeviceRemoved(object sender, EventArgs e)
