@@ -3,8 +3,9 @@
  * members that Device and Dxxx call and hands the work to HidSharp: Initialize opens the HID
  * device with the given path and starts a read loop, SendData writes one output report, and
  * OnDeviceRemoved is raised when reading fails because the device went away. Reports are passed
- * without their report ID: SendData puts report ID 0 in front and pads to the output report
- * length, and each read report reaches OnDataRecieved with its first byte, the report ID, removed.
+ * whole, with the report ID as byte 0: SendData writes the caller's bytes as they are, padded with
+ * zeros to the output report length that the Windows HID API needs, and each read report reaches
+ * OnDataRecieved as it arrived.
  */
 using System.IO;
 using HidSharp;
@@ -59,15 +60,15 @@ namespace UsbLibrary
                         OnDeviceRemoved?.Invoke(this, EventArgs.Empty);
                     return;
                 }
-                if (count > 1)
-                    OnDataRecieved?.Invoke(this, new DataRecievedEventArgs(report[1..count]));
+                if (count > 0)
+                    OnDataRecieved?.Invoke(this, new DataRecievedEventArgs(report[..count]));
             }
         }
 
         public void SendData(byte[] data)
         {
-            var report = new byte[Math.Max(device.GetMaxOutputReportLength(), data.Length + 1)];
-            data.CopyTo(report, 1);
+            var report = new byte[Math.Max(device.GetMaxOutputReportLength(), data.Length)];
+            data.CopyTo(report, 0);
             stream.Write(report);
         }
 
