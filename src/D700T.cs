@@ -92,5 +92,6 @@ public class D700T : DxxxT
             HasLedRing = false,
             MaybeNotAvailable = true
         };
+        CurrentlyActiveEncoders = Encoders;
     }
 }
