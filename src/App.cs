@@ -1,12 +1,15 @@
 /*
  * The program's start: "D400|D700 <hid-path>" on the command line creates that device, opens it
  * on the path and activates it, whose connection timer then runs the handshake and the MIDI
- * handling from the device's reports. One plain window shows the device's description; closing it
- * disables the device and ends the program.
+ * handling from the device's reports. One plain window shows the device's description and two
+ * buttons that export the current preset to a file and import one back; closing it disables the
+ * device and ends the program.
  */
 using System.IO;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Data;
+using ObbeNor.Resources;
 
 namespace ObbeNor
 {
@@ -45,7 +48,17 @@ namespace ObbeNor
 
             device.Activate();
 
+            var presetHandler = new DxxxImportExportPresetHandler(device);
+            var exportButton = new Button { Content = Texts.tOptionsPdDlgExport };
+            exportButton.Click += (sender, args) => presetHandler.Export();
+            var importButton = new Button { Content = Texts.tOptionsPdDlgImport };
+            importButton.Click += (sender, args) => presetHandler.Import();
+
             var window = new Window();
+            var buttons = new StackPanel();
+            buttons.Children.Add(exportButton);
+            buttons.Children.Add(importButton);
+            window.Content = buttons;
             window.SetBinding(Window.TitleProperty, new Binding("DeviceDescription") { Source = device });
             window.Closed += (sender, args) =>
             {
