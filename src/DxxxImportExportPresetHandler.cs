@@ -1,17 +1,17 @@
 /*
  * Exports the device's current preset to a text file and imports such a file back into the device.
  * Export works asynchronously: it requests bank reads, finishes inside the BankRead handler once
- * the needed data has arrived, and writes the file on a background task. Import shows an open
- * dialog, then checks and parses the file into rawBankData. It writes the data to the current
- * preset, renames the preset if needed, and then reloads the preset and refreshes the displays.
- * Only D400 and D700 devices are handled, and D400 files carry a second HUI data line.
+ * the needed data has arrived, and writes the file on the UI thread once that handler returns.
+ * Import shows an open dialog, then checks and parses the file into rawBankData. It writes the data
+ * to the current preset, renames the preset if needed, and then reloads the preset and refreshes
+ * the displays. Only D400 and D700 devices are handled, and D400 files carry a second HUI data
+ * line, which is written into the preset's slot of its HUI bank once that bank has been read.
  */
 using Microsoft.Win32;
 using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Threading.Tasks;
 using System.Windows;
 
 namespace ObbeNor
@@ -23,9 +23,15 @@ namespace ObbeNor
         private byte[] rawBankDataHUI;
         private byte[] rawBankDataHUICompleteBank;
         /// <summary>
-        /// Gates the BankRead handler, so bank reads not started by Export are ignored.
+        /// Gates the BankRead handler, so bank reads started neither by Export nor by an import's
+        /// HUI step are ignored.
         /// </summary>
         private bool ExportIsInProgress;
+        /// <summary>
+        /// Set by Save when an imported D400 file carries HUI data, until the HUI bank it requested
+        /// arrives and is written back.
+        /// </summary>
+        private bool ImportHUIIsInProgress;
         string importedPresetName = "";
 
         public DxxxImportExportPresetHandler(Dxxx CurrentDevice)
@@ -42,6 +48,14 @@ namespace ObbeNor
         /// </summary>
         private void CurrentDevice_BankRead(byte dataBank, byte[] rawData, bool error)
         {
+            if (ImportHUIIsInProgress && !error && dataBank == CurrentDevice.GetCurrentHUIBank())
+            {
+                ImportHUIIsInProgress = false;
+                Array.Copy(rawBankDataHUI, 0, rawData, CurrentDevice.GetCurrentHUIDataOffset(), rawBankDataHUI.Length);
+                CurrentDevice.WriteRawDataToDevicePreset(dataBank, rawData);
+                CurrentDevice.PresetReloadOnTheFly((byte)CurrentDevice.CurrentPreset.ID, true);
+                return;
+            }
             if (!ExportIsInProgress)
             {
                 return;
@@ -62,7 +76,7 @@ namespace ObbeNor
                 {
                     rawBankDataHUICompleteBank = rawData;
                     rawBankDataHUI = CurrentDevice.ExtractCurrentHUIDataRaw(rawData);
-                    Task.Run(() => SaveToFile(rawBankData, rawBankDataHUI, CurrentDevice.CurrentPreset.Name));
+                    Application.Current.Dispatcher.BeginInvoke((Action)(() => SaveToFile(rawBankData, rawBankDataHUI, CurrentDevice.CurrentPreset.Name)));
                     ExportIsInProgress = false;
                 }
             }
@@ -71,7 +85,7 @@ namespace ObbeNor
                 // For D700 the first callback ends the export. If that bank was not the preset
                 // bank, rawBankData is still null and SaveToFile returns false without showing a
                 // dialog.
-                Task.Run(() => SaveToFile(rawBankData, CurrentDevice.CurrentPreset.Name));
+                Application.Current.Dispatcher.BeginInvoke((Action)(() => SaveToFile(rawBankData, CurrentDevice.CurrentPreset.Name)));
                 ExportIsInProgress = false;
             }
         }
@@ -81,6 +95,7 @@ namespace ObbeNor
             rawBankData = null;
             rawBankDataHUI = null;
             rawBankDataHUICompleteBank = null;
+            ImportHUIIsInProgress = false;
         }
 
         /// <summary>
@@ -220,7 +235,8 @@ namespace ObbeNor
         /// <summary>
         /// Writes the parsed bank to the current preset, then renames the preset only when the
         /// imported name differs. If SetName rejects the name, the preset gets an empty name
-        /// instead. Whenever a rename is attempted, the names are saved to the device.
+        /// instead. Whenever a rename is attempted, the names are saved to the device. Last, when
+        /// the file carried HUI data, the HUI bank is requested so the BankRead handler can write it.
         /// </summary>
         private void Save()
         {
@@ -236,6 +252,11 @@ namespace ObbeNor
                     CurrentDevice.CurrentPreset.SetName("");
                 }
                 CurrentDevice.SavePresetNamesToDevice();
+            }
+            if (rawBankDataHUI != null)
+            {
+                ImportHUIIsInProgress = true;
+                CurrentDevice.ReadBankPreset(CurrentDevice.GetCurrentHUIBank());
             }
         }
 
