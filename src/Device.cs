@@ -96,7 +96,7 @@ namespace ObbeNor
             set
             {
                 // Only a real change acts. Removed fires before the field changes, so its handlers
-                // still read IsAttached as true.
+                // still read IsAttached as true; Attached fires after it, so its handlers read true.
                 if (_IsAttached != value)
                 {
                     if (value == false)
@@ -107,6 +107,8 @@ namespace ObbeNor
                      
 
                     _IsAttached = value;
+                    if (value && Attached != null)
+                        Attached(this);
                     OnPropertyChanged("IsAttached");
 
                     OnPropertyChanged("DeviceDescription");

@@ -55,7 +55,7 @@ namespace ObbeNor
                 VirtualDisplays[i] = new OLEDDisplay[8];
                 for (int x = 0; x < VirtualDisplays[i].Length; x++)
                 {
-                    VirtualDisplays[i][x] = new OLEDDisplay(this) { No = i };
+                    VirtualDisplays[i][x] = new OLEDDisplay(this) { No = x };
                     switch (i)
                     {
                         case 0: VirtualDisplays[i][x]._TextEncoderFunction = "Pan"; break;

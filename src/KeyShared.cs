@@ -162,7 +162,7 @@ namespace ObbeNor
             lsHUIKeys.Add(new HUIKey() { Zone = 6, No = 4, DisplayName = "Auto 7" });
             lsHUIKeys.Add(new HUIKey() { Zone = 6, No = 5, DisplayName = "V-Select 7" });
             lsHUIKeys.Add(new HUIKey() { Zone = 6, No = 6, DisplayName = "Insert 7" });
-            lsHUIKeys.Add(new HUIKey() { Zone = 6, No = 7, DisplayName = "Record  7" });
+            lsHUIKeys.Add(new HUIKey() { Zone = 6, No = 7, DisplayName = "Record 7" });
 
             // Zone 7 ends the strip block; from Zone 8 onwards each zone holds buttons that do not
             // belong to a single strip.
