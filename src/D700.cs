@@ -107,7 +107,7 @@ public class D700 : Dxxx
         {
             foreach (OLEDDisplay d in StaticTextSaved)
             {
-                Extensions[d.ExNo].Display.StaticDisplays[d.No]._TrackNo = d.TrackNo; ;
+                Extensions[d.ExNo].Display.StaticDisplays[d.No]._TrackNo = d.TrackNo;
                 Extensions[d.ExNo].Display.StaticDisplays[d.No]._TextLineTop = d.TextLineTop;
                 Extensions[d.ExNo].Display.StaticDisplays[d.No]._TextLineBottom = d.TextLineBottom;
             }
@@ -274,7 +274,7 @@ public class D700 : Dxxx
                         if (extensionIsConnected)
                         {
                             // Sends the extension number one-based, so extension 0 becomes 1.
-                            SendCommand([10, Device.ThisAppIsConnector ? (byte)0x71 : (byte)0x71, (byte)(x + 1)]);
+                            SendCommand([10, 0x71, (byte)(x + 1)]);
                         }
                         else
                         {

@@ -187,7 +187,7 @@ public class D700F : DxxxF
     public void UpdateColorCalibration(byte ringID,
       sbyte rVal, sbyte gVal, sbyte bVal)
     {
-        Main.SendCommand([10, Device.ThisAppIsConnector ? (byte)0xb7 : (byte)0xb7,
+        Main.SendCommand([10, 0xb7,
           (byte)(ID+1), ringID, (byte) rVal, (byte)gVal, (byte)bVal]);
     }
 
@@ -197,19 +197,19 @@ public class D700F : DxxxF
     /// </summary>
     public void SaveColorCalibration()
     {
-        Main.SendCommand([10, Device.ThisAppIsConnector ? (byte)0xb8 : (byte)0xb8, 
+        Main.SendCommand([10, 0xb8,
           (byte)(ID + 1), 0]);
     }
 
     public void GetEncoderCalibration()
     {
-        Main.SendCommand([10, Device.ThisAppIsConnector ? (byte)0xb8 : (byte)0xb8,
+        Main.SendCommand([10, 0xb8,
           (byte)(ID + 1), 1]);
     }
 
     public void ReloadEncoderCalibration()
     {
-        Main.SendCommand([10, Device.ThisAppIsConnector ? (byte)0xb8 : (byte)0xb8,
+        Main.SendCommand([10, 0xb8,
           (byte)(ID + 1), 2]);
     }
 

@@ -45,7 +45,7 @@ public class D700T : DxxxT
     {
         // The extension and ring bytes are both 0, which places the transport apart from D700F
         // units, whose extension numbers start at 1.
-        Main.SendCommand([10, Device.ThisAppIsConnector ? (byte)0xb6 : (byte)0xb6, 0, 0, col.R, col.G, col.B]);
+        Main.SendCommand([10, 0xb6, 0, 0, col.R, col.G, col.B]);
     }
 
     private void Main_MidiMessageReceived(MidiMessage msg)
@@ -78,7 +78,7 @@ public class D700T : DxxxT
         Encoders = new LedRingElement[2];
         Encoders[0] = new LedRingElement(3, this)
         {
-            ReadableName = $"Vol",
+            ReadableName = "Vol",
             GroupeName = Texts.sMisc,
             HasLedRing = false,
             MaybeNotAvailable = true

@@ -169,7 +169,7 @@ namespace ObbeNor
                 deviceID = 0;
             }
 
-            var fullNo = (int)p << 2;
+            var fullNo = p << 2;
 
             Main.SendMessage(MidiMessageType.PitchBend, fullNo, 0, faderNo - 1, deviceID);
         }

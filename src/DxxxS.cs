@@ -174,9 +174,7 @@ namespace ObbeNor
         /// </summary>
         public void UpdateVUMeter(int vuNo, bool isRight, int val)
         {
-            bool right = isRight ? true : false;
-
-            Main.SendMessage(MidiMessageType.ChannelPreasure, vuNo, val, right ? 1 : 0, ID);
+            Main.SendMessage(MidiMessageType.ChannelPreasure, vuNo, val, isRight ? 1 : 0, ID);
         }
 
         public void UpdateText(string tx, int lineNo, int displayID)

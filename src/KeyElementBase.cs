@@ -83,8 +83,7 @@ public class KeyElementBase : INotifyPropertyChanged
 	{
 		// Only 8, 9 and 11 are cast to the enum; any other byte, such as 0 or 10, falls back to
 		// NoteOn.
-		MidiMessageTypeKnob result = (((b < 8 || b > 9) && b != 11) ? MidiMessageTypeKnob.NoteOn : ((MidiMessageTypeKnob)b));
-		return result;
+		return ((b < 8 || b > 9) && b != 11) ? MidiMessageTypeKnob.NoteOn : (MidiMessageTypeKnob)b;
 	}
 
 	public byte InternalID { get; set; }

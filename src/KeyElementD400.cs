@@ -58,7 +58,7 @@ public class KeyElementD400 : KeyElementBase
         if (IsEncoder)
         {
             RawPosKnob = InternalID + 448;
-            RawPosKnobOptions = InternalID + 512; ;
+            RawPosKnobOptions = InternalID + 512;
         }
         else
         {
