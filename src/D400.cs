@@ -10,15 +10,15 @@ namespace ObbeNor
         void Initialize()
         {
             // Datenbank
-            DataBankSize = 1024;
-            PresetCount = 15;
-            FlashBankLowSettingsStart = 15;
-            FlashBankPresetNamesStart = 16;
-            FlashBankSettingsStart = 17;
+            DataBankSize = DeviceConsts.D400Consts.DataBankSize;
+            PresetCount = DeviceConsts.D400Consts.PresetCount;
+            FlashBankLowSettingsStart = DeviceConsts.D400Consts.FlashBankLowSettingsStart;
+            FlashBankPresetNamesStart = DeviceConsts.D400Consts.FlashBankPresetNamesStart;
+            FlashBankSettingsStart = DeviceConsts.D400Consts.FlashBankSettingsStart;
 
-            PresetNameLength = 60;
-            PresetNameLengthStart = 40;
-            FlashBankParts = 42;
+            PresetNameLength = DeviceConsts.D400Consts.PresetNameLength;
+            PresetNameLengthStart = DeviceConsts.D400Consts.PresetNameLengthStart;
+            FlashBankParts = DeviceConsts.D400Consts.FlashBankParts;
             //------------------
             Transport = new D400T(this);
             Extensions = new D400E[] {

@@ -43,14 +43,14 @@ public class D700 : Dxxx
     /// </summary>
     private void Initialize()
     {
-        DataBankSize = 2048;
-        PresetCount = 20;
-        FlashBankLowSettingsStart = 20;
-        FlashBankPresetNamesStart = 21;
-        FlashBankSettingsStart = 22;
-        PresetNameLength = 64;
-        PresetNameLengthStart = 64;
-        FlashBankParts = 85;
+        DataBankSize = DeviceConsts.D700Consts.DataBankSize;
+        PresetCount = DeviceConsts.D700Consts.PresetCount;
+        FlashBankLowSettingsStart = DeviceConsts.D700Consts.FlashBankLowSettingsStart;
+        FlashBankPresetNamesStart = DeviceConsts.D700Consts.FlashBankPresetNamesStart;
+        FlashBankSettingsStart = DeviceConsts.D700Consts.FlashBankSettingsStart;
+        PresetNameLength = DeviceConsts.D700Consts.PresetNameLength;
+        PresetNameLengthStart = DeviceConsts.D700Consts.PresetNameLengthStart;
+        FlashBankParts = DeviceConsts.D700Consts.FlashBankParts;
         Transport = new D700T(this);
         Extensions = [
           new D700F(this, 0),

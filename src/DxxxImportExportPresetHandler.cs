@@ -72,7 +72,7 @@ namespace ObbeNor
             }
             if (CurrentDevice is D400)
             {
-                if ((dataBank == 0x12 || dataBank == 0x13 || dataBank == 0x14 || dataBank == 0x15) && rawBankData != null)
+                if ((dataBank == DeviceConsts.D400Consts.FlashHUIBank1Start || dataBank == DeviceConsts.D400Consts.FlashHUIBank2Start || dataBank == DeviceConsts.D400Consts.FlashHUIBank3Start || dataBank == DeviceConsts.D400Consts.FlashHUIBank4Start) && rawBankData != null)
                 {
                     rawBankDataHUICompleteBank = rawData;
                     rawBankDataHUI = CurrentDevice.ExtractCurrentHUIDataRaw(rawData);
@@ -137,12 +137,12 @@ namespace ObbeNor
             string type = "Dxxx";
             if ((CurrentDevice is D400))
             {
-                size = 1024;
+                size = DeviceConsts.D400Consts.DataBankSize;
                 type = "D400";
             }
             else if (CurrentDevice is D700)
             {
-                size = 2048;
+                size = DeviceConsts.D700Consts.DataBankSize;
                 type = "D700";
             }
             else
