@@ -971,49 +971,49 @@ namespace ObbeNor
         {
             foreach (DataBank bank in DataBanksToRead)
             {
-                DataBankElement nextToRemove = null;
+                DataBankElement nextToRead = null;
                 // Normally continues with the block after the last one requested: if block 2
                 // (elements 48–71) was last requested, element 72 starts block 3. When that
                 // element is past the end or already read, the first unread element is used
                 // instead.
                 if(bank.LastElementRead + 24 < bank.Size)
-                    nextToRemove = bank.Data[bank.LastElementRead + 24];
+                    nextToRead = bank.Data[bank.LastElementRead + 24];
 
-                if ((nextToRemove == null) || (nextToRemove.Read))
-                    nextToRemove = bank.Data.FirstOrDefault(x => x.Read == false);
+                if ((nextToRead == null) || (nextToRead.Read))
+                    nextToRead = bank.Data.FirstOrDefault(x => x.Read == false);
 
-                if (nextToRemove != null)
+                if (nextToRead != null)
                 {
                     // Restarted so that a lost reply leads to another call after one second.
                     dtBankReadErrorDetection.Start();
                     // Requesting the same block that was asked for less than 700 ms ago is
                     // skipped; the watchdog tick comes back to it.
-                    if ((bank.LastElementRead == nextToRemove.Index) && (bank.LastExecutedRead > DateTime.Now - TimeSpan.FromMilliseconds(700)))
+                    if ((bank.LastElementRead == nextToRead.Index) && (bank.LastExecutedRead > DateTime.Now - TimeSpan.FromMilliseconds(700)))
                         break;
 
                     // Every request counts, the first included, so a block is requested at most
                     // five times. The sixth attempt marks the whole bank failed, and the loop
                     // moves on to the next bank.
-                    nextToRemove.RetryCount++;
-                    if (nextToRemove.RetryCount > 5)
+                    nextToRead.RetryCount++;
+                    if (nextToRead.RetryCount > 5)
                     {
                         bank.ReadingFailed = true;
                         continue;
                     }
                     bank.LastExecutedRead = DateTime.Now;
-                    bank.LastElementRead = nextToRemove.Index;
+                    bank.LastElementRead = nextToRead.Index;
                     // The block number sent is the element index divided by 24. Preset banks use
                     // 0x22 0x22 (0x23 in the connector app), raw banks use 0x22 0x3A.
                     if (bank.IsPresetNotRawData)
                     {
                         // bankID, block index
-                        SendCommand(new byte[4] { 0x22, (byte)(Device.ThisAppIsConnector ? 0x23 : 0x22), bank.ID, (byte)(nextToRemove.Index / 24), }
+                        SendCommand(new byte[4] { 0x22, (byte)(Device.ThisAppIsConnector ? 0x23 : 0x22), bank.ID, (byte)(nextToRead.Index / 24), }
                         );
                     }
                     else
                     {
                         // bankID, block index
-                        SendCommand(new byte[4] { 0x22, 0x3A, bank.ID, (byte)(nextToRemove.Index/24), }
+                        SendCommand(new byte[4] { 0x22, 0x3A, bank.ID, (byte)(nextToRead.Index/24), }
                         );
                     }
                     // Only one request goes out per call, for the first bank that still needs one.
